@@ -1,0 +1,36 @@
+using System;
+using System.Windows;
+using System.Runtime.InteropServices;
+
+using Title3DAdapter;
+
+namespace BrowserLibrary.Plugins
+{
+	class LoadPluginsUtil
+	{
+		[DllImport("kernel32.dll")]
+		private static extern IntPtr LoadLibrary(string path);
+
+		[DllImport("kernel32.dll")]
+		private static extern IntPtr GetProcAddress(IntPtr lib, String funcName);
+
+		[DllImport("kernel32.dll")]
+		private static extern bool FreeLibrary(IntPtr lib);
+
+		/// <summary>
+		/// Loads a native plugin library and calls its exported CreatePlugin factory. The library
+		/// handle is never freed. A failed load or a missing export yields a zero pointer, which is
+		/// then used as is.
+		/// </summary>
+		public static Title3DPlugin LoadPlugin(string pluginDllPath)
+		{
+			IntPtr pDll = LoadLibrary(pluginDllPath);
+			CreatePlugin creator = (CreatePlugin)Marshal.GetDelegateForFunctionPointer(GetProcAddress(pDll, "CreatePlugin"), typeof(CreatePlugin));
+			Title3DPlugin plugIn = new Title3DPlugin((ValueType)creator());
+
+			return plugIn;
+		}
+
+		public delegate IntPtr CreatePlugin();
+	}
+}
