@@ -223,34 +223,25 @@ namespace BrowserLibrary.Model
                             int _titleType = _changedItem[0];
                             TitleSelectedIndex = _changedItem[1];
                             // The title's preset was replaced, so every list node that recorded
-                            // this title drops its selection and one occurrence of the index. An
-                            // index recorded twice stays listed once. ToList takes the matches
-                            // before any list is edited.
+                            // this title drops its selection and every occurrence of the index,
+                            // however often it was recorded. ToList takes the matches before any
+                            // list is edited.
                             _plugins?
                                 .Where(plugin => plugin.AppliedTitlesList.Contains(TitleSelectedIndex))
                                 .ToList()
                                 .ForEach(item =>
                                 {
                                     item.IsSelected = false;
-                                    item.AppliedTitlesList.Remove(TitleSelectedIndex);
+                                    item.AppliedTitlesList.RemoveAll(index => index == TitleSelectedIndex);
                                 });
                         }
                         break;
                     case Title3DTitleChangedAction.FrameSelectedIndexChanged:
                         // Highlights the presets recorded for the newly selected title: index 2
-                        // selects every node whose AppliedTitlesList contains 2. Nodes that do not
-                        // match keep their current state.
+                        // selects every node whose AppliedTitlesList contains 2 and clears every
+                        // other node.
                         TitleSelectedIndex = (int)e.ChangedItem;
-                        var titlePresetPlugins = _plugins?.Where(plugin => plugin.AppliedTitlesList.Contains(TitleSelectedIndex)).ToList();
-                        if (titlePresetPlugins?.Count > 0)
-                        {
-                            titlePresetPlugins.ForEach(item => item.IsSelected = true);
-                        }
-                        else
-                        {
-                            // No preset is recorded for this title, so every list node is cleared.
-                            _plugins?.ToList().ForEach(item => item.IsSelected = false);
-                        }
+                        _plugins?.ToList().ForEach(item => item.IsSelected = item.AppliedTitlesList.Contains(TitleSelectedIndex));
                         break;
                 }
             }

@@ -7,7 +7,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using BrowserLibrary.View;
 using BrowserLibrary.Control;
-using BrowserLibraryView;
 using Api;
 using SkinPackage.Util;
 
@@ -81,7 +80,7 @@ namespace BrowserLibrary.Model
                         doublethreevalue1.value1 = Convert.ToDouble(Color1.R) / 255.0;
                         doublethreevalue1.value2 = Convert.ToDouble(Color1.G) / 255.0;
                         doublethreevalue1.value3 = Convert.ToDouble(Color1.B) / 255.0;
-                        materialData.ColorAttributeData.SurfaceColors[i] = doublethreevalue;
+                        materialData.ColorAttributeData.SpecularColors[i] = doublethreevalue1;
                         materialData.ColorAttributeData.SpecularLusters[i] = BitConverter.ToInt32(bytes, 36 * i + 32);
                     }
                     // Fixed tail after the colour records: transparency double at 180, then the

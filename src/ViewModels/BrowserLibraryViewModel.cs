@@ -509,14 +509,15 @@ namespace BrowserLibrary.ViewModels
 				{
 					// EditTitle is forwarded only when its payload is a two-element array whose
 					// first item is an int. For example, {3, x} with selection 5 becomes
-					// EditDateObj with {3, 5}. Any other payload is dropped.
+					// PresetChanged with {3, 5}, so the nodes drop the presets recorded for the
+					// edited title. Any other payload is dropped.
 					if (e.ChangedItem is object[])
 					{
 						var obj = (object[])e.ChangedItem;
 						if (obj.Length == 2)
 						{
 							var srcTitleitem = (int)obj[0];
-							Title3DTitleChangedEvent?.Invoke(sender, new Title3DTitleChangedEventArgs(Title3DTitleChangedAction.EditDateObj, new int[] { srcTitleitem, addTitileIndex }));
+							Title3DTitleChangedEvent?.Invoke(sender, new Title3DTitleChangedEventArgs(Title3DTitleChangedAction.PresetChanged, new int[] { srcTitleitem, addTitileIndex }));
 						}
 					}
 				}
