@@ -312,7 +312,7 @@ namespace BrowserLibrary.Model
                     {
                         foreach (BasePaletteListViewNode plugin in pluginList)
                         {
-                            _plugins.Add(plugin);
+                            Plugins.Add(plugin);
                         }
                         Notify("Plugins");
                     },

@@ -38,8 +38,8 @@ namespace BrowserLibrary.Model
                 // A missing file throws from File.ReadAllLines; a null or empty path returns null.
                 string[] allLines = File.ReadAllLines(DataPath);
                
-                // Files of fewer than three lines yield null.
-                if (allLines.Length > 2)
+                // Files of fewer than four lines yield null.
+                if (allLines.Length > 3)
                 {
                     // A value stays 0 when its line carries a different key or more than one '='
                     // sign.

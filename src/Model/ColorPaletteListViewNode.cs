@@ -39,8 +39,8 @@ namespace BrowserLibrary.Model
                 // A missing file throws from File.ReadAllLines; a null or empty path returns null.
                 string[] allLines = File.ReadAllLines(DataPath);
 
-                // Files of fewer than three lines yield null.
-                if (allLines.Length > 2)
+                // Files of fewer than nine lines yield null.
+                if (allLines.Length > 8)
                 {
                     ColorAttributeData colorData = new ColorAttributeData();
                     int h = 0;

@@ -71,10 +71,10 @@ namespace BrowserLibrary.Model
                     {
                         Marshal.Copy(allBytes, 20, textureData.Data, allBytes.Length - 20);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         Marshal.FreeHGlobal(textureData.Data);
-                        throw ex.InnerException;
+                        throw;
                     }
                     return textureData;
                 }

@@ -43,8 +43,9 @@ namespace BrowserLibrary.Model
                 // A missing file throws from File.ReadAllLines; a null or empty path returns null.
                 string[] allLines = File.ReadAllLines(DataPath);
 
-                // Files of fewer than three lines yield null.
-                if (allLines.Length > 2)
+                // Files of fewer than 67 lines yield null: the last of the four 17-line blocks is
+                // read up to its offset 15, line index 66.
+                if (allLines.Length > 66)
                 {
                     List<LightAttributeData> lights = new List<LightAttributeData>(4);
                     for (int i = 0; i < 4; i++)

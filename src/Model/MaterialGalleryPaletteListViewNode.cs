@@ -126,11 +126,10 @@ namespace BrowserLibrary.Model
                         {
                             Marshal.Copy(bytes, index + 20, materialData.TextureAttributeData.Data, dataLength);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             Marshal.FreeHGlobal(materialData.TextureAttributeData.Data);
-                            Exception x = ex.InnerException;
-                            throw x;
+                            throw;
                         }
                     }
                     return materialData;

@@ -19,13 +19,22 @@ namespace BrowserLibrary.Plugins
 
 		/// <summary>
 		/// Loads a native plugin library and calls its exported CreatePlugin factory. The library
-		/// handle is never freed. A failed load or a missing export yields a zero pointer, which is
-		/// then used as is.
+		/// handle of a loaded plugin is never freed. A failed load or a missing export yields null.
 		/// </summary>
 		public static Title3DPlugin LoadPlugin(string pluginDllPath)
 		{
 			IntPtr pDll = LoadLibrary(pluginDllPath);
-			CreatePlugin creator = (CreatePlugin)Marshal.GetDelegateForFunctionPointer(GetProcAddress(pDll, "CreatePlugin"), typeof(CreatePlugin));
+			if (pDll == IntPtr.Zero)
+			{
+				return null;
+			}
+			IntPtr pCreatePlugin = GetProcAddress(pDll, "CreatePlugin");
+			if (pCreatePlugin == IntPtr.Zero)
+			{
+				FreeLibrary(pDll);
+				return null;
+			}
+			CreatePlugin creator = (CreatePlugin)Marshal.GetDelegateForFunctionPointer(pCreatePlugin, typeof(CreatePlugin));
 			Title3DPlugin plugIn = new Title3DPlugin((ValueType)creator());
 
 			return plugIn;
