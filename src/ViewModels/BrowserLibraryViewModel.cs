@@ -27,7 +27,7 @@ namespace BrowserLibrary.ViewModels
 		/// 当前节点
 		/// </summary>
 		private BasePaletteViewNode _currentPluginTreeViewNode;
-		private IDocument _docuemnt;
+		private IDocument _document;
 
 		private ICommand _open3DTitleModeCommand;
 		private ICommand _saveTitleCommand;
@@ -42,7 +42,7 @@ namespace BrowserLibrary.ViewModels
 		/// </summary>
 		public BrowserLibraryViewModel(IDocument document)
 		{
-			this._docuemnt = document;
+			this._document = document;
 			this._saveTitleCommand = new ModelCommand(new Action<object>(this.ExecuteSaveTitleCommand), new Func<object, bool>(this.CanExecuteSaveTitleCommand));
 			this._addPluginCommand = new ModelCommand(new Action<object>(this.ExecuteAddPluginCommand), new Func<object, bool>(this.CanExecuteAddPluginCommand));
 			this._doubleClickCommand = new ModelCommand(new Action<object>(this.ExecuteDoubleClickCommand), new Func<object, bool>(this.CanExecuteDoubleClickCommand));
@@ -95,7 +95,7 @@ namespace BrowserLibrary.ViewModels
 			// Style and plugin entries are applied only while the workspace holds at least one
 			// object. Text and graphics objects fall through to the checks below, which run even
 			// when the workspace is empty.
-			if (_docuemnt.WorkSpace.GetObjectCount() != 0)
+			if (_document.WorkSpace.GetObjectCount() != 0)
 			{
 				// These empty branches keep text and graphics entries out of the generic fallback.
 				// The fallback would otherwise raise a second attribute event for the same entry.
@@ -159,12 +159,12 @@ namespace BrowserLibrary.ViewModels
 		/// </summary>
 		public IDocument Document
 		{
-			get { return _docuemnt; }
+			get { return _document; }
 			set
 			{
-				if (_docuemnt != value)
+				if (_document != value)
 				{
-					_docuemnt = value;
+					_document = value;
 				}
 			}
 		}
@@ -245,14 +245,14 @@ namespace BrowserLibrary.ViewModels
 		private void InitBrowserList()
 		{
 			InitObjectNode();
-			InitSecneNode();
+			InitSceneNode();
 			InitObjectStyle();
 		}
 
 		/// <summary>
 		/// 构造节点
 		/// </summary>
-		private void InitSecneNode()
+		private void InitSceneNode()
 		{
 			// Display names come from application resources. A missing key gives a null name, not
 			// an exception.
@@ -293,25 +293,25 @@ namespace BrowserLibrary.ViewModels
 			// objects. Whether they appear is decided once, at construction.
 			if (Document.Is3DObjectEnable)
 			{
-				GraphicsObjectPaletteViewNode extrudedGraphicsObj = new GraphicsObjectPaletteViewNode(Application.Current.Resources["Skin_ExtrudedObjects_String"] as string,
+				GraphicsObjectPaletteViewNode graphicsObj = new GraphicsObjectPaletteViewNode(Application.Current.Resources["Skin_ExtrudedObjects_String"] as string,
 					"Objects\\Extruded Objects");
-				extrudedGraphicsObj.TitleAttributeType = TitleAttributeType.Extruded3DGraphicsObject;
-				extrudedGraphicsObj.PluginTreeViewNodeSelectedChangedEvent += PluginTreeViewNodeSelectedChanged;
-				Title3DTitleChangedEvent += extrudedGraphicsObj.Title3DTitleChanged;
-				pluginNode.Children.Add(extrudedGraphicsObj);
+				graphicsObj.TitleAttributeType = TitleAttributeType.Extruded3DGraphicsObject;
+				graphicsObj.PluginTreeViewNodeSelectedChangedEvent += PluginTreeViewNodeSelectedChanged;
+				Title3DTitleChangedEvent += graphicsObj.Title3DTitleChanged;
+				pluginNode.Children.Add(graphicsObj);
 
-				extrudedGraphicsObj = new GraphicsObjectPaletteViewNode(Application.Current.Resources["Skin_LatheObjects_String"] as string,
+				graphicsObj = new GraphicsObjectPaletteViewNode(Application.Current.Resources["Skin_LatheObjects_String"] as string,
 					"Objects\\Lathe Objects");
-				extrudedGraphicsObj.TitleAttributeType = TitleAttributeType.Lathe3DGraphicsObject;
-				extrudedGraphicsObj.PluginTreeViewNodeSelectedChangedEvent += PluginTreeViewNodeSelectedChanged;
-				Title3DTitleChangedEvent += extrudedGraphicsObj.Title3DTitleChanged;
-				pluginNode.Children.Add(extrudedGraphicsObj);
+				graphicsObj.TitleAttributeType = TitleAttributeType.Lathe3DGraphicsObject;
+				graphicsObj.PluginTreeViewNodeSelectedChangedEvent += PluginTreeViewNodeSelectedChanged;
+				Title3DTitleChangedEvent += graphicsObj.Title3DTitleChanged;
+				pluginNode.Children.Add(graphicsObj);
 
-				extrudedGraphicsObj = new GraphicsObjectPaletteViewNode(Application.Current.Resources["Skin_Shapes_String"] as string, "Objects\\Shapes");
-				extrudedGraphicsObj.TitleAttributeType = TitleAttributeType.Shape3DGraphicsObject;
-				extrudedGraphicsObj.PluginTreeViewNodeSelectedChangedEvent += PluginTreeViewNodeSelectedChanged;
-				Title3DTitleChangedEvent += extrudedGraphicsObj.Title3DTitleChanged;
-				pluginNode.Children.Add(extrudedGraphicsObj);
+				graphicsObj = new GraphicsObjectPaletteViewNode(Application.Current.Resources["Skin_Shapes_String"] as string, "Objects\\Shapes");
+				graphicsObj.TitleAttributeType = TitleAttributeType.Shape3DGraphicsObject;
+				graphicsObj.PluginTreeViewNodeSelectedChangedEvent += PluginTreeViewNodeSelectedChanged;
+				Title3DTitleChangedEvent += graphicsObj.Title3DTitleChanged;
+				pluginNode.Children.Add(graphicsObj);
 			}
 			BrowserList.Add(pluginNode);
 		}
@@ -504,7 +504,7 @@ namespace BrowserLibrary.ViewModels
 			// events.
 			if (sender != this)
 			{
-				int addTitileIndex = Document.WorkSpace.GetSelectIndex();
+				int selectedTitleIndex = Document.WorkSpace.GetSelectIndex();
 				if (e.Action == Title3DTitleChangedAction.EditTitle)
 				{
 					// EditTitle is forwarded only when its payload is a two-element array whose
@@ -516,8 +516,8 @@ namespace BrowserLibrary.ViewModels
 						var obj = (object[])e.ChangedItem;
 						if (obj.Length == 2)
 						{
-							var srcTitleitem = (int)obj[0];
-							Title3DTitleChangedEvent?.Invoke(sender, new Title3DTitleChangedEventArgs(Title3DTitleChangedAction.PresetChanged, new int[] { srcTitleitem, addTitileIndex }));
+							var srcTitleItem = (int)obj[0];
+							Title3DTitleChangedEvent?.Invoke(sender, new Title3DTitleChangedEventArgs(Title3DTitleChangedAction.PresetChanged, new int[] { srcTitleItem, selectedTitleIndex }));
 						}
 					}
 				}
@@ -525,7 +525,7 @@ namespace BrowserLibrary.ViewModels
 				{
 					// For every other action the payload is replaced by the selected index, which
 					// GraphicsObjectPaletteViewNode casts to int.
-					Title3DTitleChangedEvent?.Invoke(sender, new Title3DTitleChangedEventArgs(e.Action, addTitileIndex));
+					Title3DTitleChangedEvent?.Invoke(sender, new Title3DTitleChangedEventArgs(e.Action, selectedTitleIndex));
 				}
 			}
 		}
