@@ -42,7 +42,7 @@ namespace BrowserLibrary.Model
         /// <param name="pluginTreeViewNode">Title palette node.</param>
         /// <param name="imagePath">Image path.</param>
         /// <param name="dataPath">Data path.</param>
-        /// <param name="isGif">Wether the image is gif format.</param>
+        /// <param name="isGif">Whether the image is gif format.</param>
         public BasePaletteListViewNode(BasePaletteViewNode pluginTreeViewNode, string imagePath = null, string dataPath = null, bool isGif = false)
         {
             PluginTreeViewNode = pluginTreeViewNode;

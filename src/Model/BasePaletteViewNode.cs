@@ -157,7 +157,7 @@ namespace BrowserLibrary.Model
         public string DataPath { get; private set; }
 
         /// <summary>
-        /// Gets or sets the atrribute type bound with the node of TreeView
+        /// Gets or sets the attribute type bound with the node of TreeView
         /// </summary>
         public TitleAttributeType TitleAttributeType { get; set; }
 
@@ -219,9 +219,9 @@ namespace BrowserLibrary.Model
                         // else is ignored and leaves TitleSelectedIndex unchanged.
                         if (e.ChangedItem is int[] && ((int[])e.ChangedItem).Length == 2)
                         {
-                            int[] _changedItem = (int[])e.ChangedItem;
-                            int _titleType = _changedItem[0];
-                            TitleSelectedIndex = _changedItem[1];
+                            int[] changedItem = (int[])e.ChangedItem;
+                            int titleType = changedItem[0];
+                            TitleSelectedIndex = changedItem[1];
                             // The title's preset was replaced, so every list node that recorded
                             // this title drops its selection and every occurrence of the index,
                             // however often it was recorded. ToList takes the matches before any

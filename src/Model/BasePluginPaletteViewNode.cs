@@ -73,12 +73,11 @@ namespace BrowserLibrary.Model
                 foreach (string file in files)
                 {
                     string effName = Path.GetFileNameWithoutExtension(file);
-                    string imagePath = Path.Combine(dataDirectory, effName + ".upd");
+                    string dataPath = Path.Combine(dataDirectory, effName + ".upd");
                     // GetFiles already returns full paths, so this Combine yields file unchanged.
-                    string dataPath = Path.Combine(dataDirectory, file);
-                    // By position, the enumerated thumbnail fills the imagePath parameter and its
-                    // .upd sibling fills dataPath, so a.gif pairs with a.upd in the same folder.
-                    pluginList.Add(CreatePaletteListViewNode(this, dataPath, imagePath, this._isGif));
+                    string imagePath = Path.Combine(dataDirectory, file);
+                    // The thumbnail a.gif pairs with the data file a.upd in the same folder.
+                    pluginList.Add(CreatePaletteListViewNode(this, imagePath, dataPath, this._isGif));
                 }
 
                 Notify("IsGif");

@@ -50,7 +50,7 @@ namespace BrowserLibrary.Model
                     string[] kvs = allLines[1].Split('=');
                     if (kvs.Length == 2 && kvs[0] == "Color0")
                     {
-                        b = Convert.ToInt32(kvs[1]);
+                        h = Convert.ToInt32(kvs[1]);
                     }
 
                     kvs = allLines[2].Split('=');
@@ -62,14 +62,14 @@ namespace BrowserLibrary.Model
                     kvs = allLines[3].Split('=');
                     if (kvs.Length == 2 && kvs[0] == "Color2")
                     {
-                        h = Convert.ToInt32(kvs[1]);
+                        b = Convert.ToInt32(kvs[1]);
                     }
 
                     // The three values go to HSBtoRGB after a leading 0, in Color0, Color1, Color2
                     // order. Each byte channel is then divided by 255, so 255 becomes 1.0 and 128
                     // about 0.502.
-                    Color c = ColorUtil.HSBtoRGB(0, b, s, h);
-                    DoubleThreeValue cc = new DoubleThreeValue()
+                    Color c = ColorUtil.HSBtoRGB(0, h, s, b);
+                    DoubleThreeValue surfaceColor = new DoubleThreeValue()
                     {
                         value1 = (Convert.ToDouble(c.R) / 255.0),
                         value2 = (Convert.ToDouble(c.G) / 255.0),
@@ -79,13 +79,13 @@ namespace BrowserLibrary.Model
                     // The same colour value fills SurfaceColors indexes 0 to 4.
                     for (int i = 0; i < 5; ++i)
                     {
-                        colorData.SurfaceColors[i] = cc;
+                        colorData.SurfaceColors[i] = surfaceColor;
                     }
 
                     kvs = allLines[5].Split('=');
                     if (kvs.Length == 2 && kvs[0] == "Specular0")
                     {
-                        b = Convert.ToInt32(kvs[1]);
+                        h = Convert.ToInt32(kvs[1]);
                     }
 
                     kvs = allLines[6].Split('=');
@@ -97,11 +97,11 @@ namespace BrowserLibrary.Model
                     kvs = allLines[7].Split('=');
                     if (kvs.Length == 2 && kvs[0] == "Specular2")
                     {
-                        h = Convert.ToInt32(kvs[1]);
+                        b = Convert.ToInt32(kvs[1]);
                     }
 
-                    c = ColorUtil.HSBtoRGB(0, b, s, h);
-                    DoubleThreeValue flt = new DoubleThreeValue()
+                    c = ColorUtil.HSBtoRGB(0, h, s, b);
+                    DoubleThreeValue specularColor = new DoubleThreeValue()
                     {
                         value1 = (Convert.ToDouble(c.R) / 255.0),
                         value2 = (Convert.ToDouble(c.G) / 255.0),
@@ -110,7 +110,7 @@ namespace BrowserLibrary.Model
 
                     for (int i = 0; i < 5; ++i)
                     {
-                        colorData.SpecularColors[i] = flt;
+                        colorData.SpecularColors[i] = specularColor;
                     }
 
                     kvs = allLines[8].Split('=');

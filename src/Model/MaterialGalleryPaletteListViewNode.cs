@@ -59,28 +59,28 @@ namespace BrowserLibrary.Model
                     for (int i = 0; i < count; i++)
                     {
                         var hue = BitConverter.ToInt32(bytes, 36);
-                        var saturation1 = BitConverter.ToInt32(bytes, 36 * i + 4);
-                        var value1 = BitConverter.ToInt32(bytes, 36 * i + 8);
-                        var luster1 = BitConverter.ToInt32(bytes, 36 * i + 12);
-                        var mtlId1 = BitConverter.ToInt32(bytes, 36 * i + 16);
-                        // Hue is passed as 0. Channels come back as bytes and are scaled to 0..1,
-                        // so 255 becomes 1.0.
-                        var Color1 = ColorUtil.HSBtoRGB(0, saturation1, value1, luster1);
-                        var doublethreevalue = new DoubleThreeValue();
-                        doublethreevalue.value1 = Convert.ToDouble(Color1.R)/255.0;
-                        doublethreevalue.value2 = Convert.ToDouble(Color1.G) / 255.0;
-                        doublethreevalue.value3 = Convert.ToDouble(Color1.B) / 255.0;
-                        materialData.ColorAttributeData.SurfaceColors[i] = doublethreevalue;
+                        var saturation = BitConverter.ToInt32(bytes, 36 * i + 4);
+                        var value = BitConverter.ToInt32(bytes, 36 * i + 8);
+                        var luster = BitConverter.ToInt32(bytes, 36 * i + 12);
+                        var mtlId = BitConverter.ToInt32(bytes, 36 * i + 16);
+                        // The leading 0 is the alpha. Channels come back as bytes and are scaled
+                        // to 0..1, so 255 becomes 1.0.
+                        var color = ColorUtil.HSBtoRGB(0, saturation, value, luster);
+                        var surfaceColor = new DoubleThreeValue();
+                        surfaceColor.value1 = Convert.ToDouble(color.R)/255.0;
+                        surfaceColor.value2 = Convert.ToDouble(color.G) / 255.0;
+                        surfaceColor.value3 = Convert.ToDouble(color.B) / 255.0;
+                        materialData.ColorAttributeData.SurfaceColors[i] = surfaceColor;
 
-                        saturation1 = BitConverter.ToInt32(bytes, 36 * i + 20);
-                        value1 = BitConverter.ToInt32(bytes, 36 * i + 24);
-                        luster1 = BitConverter.ToInt32(bytes, 36 * i + 28);
-                        Color1 = ColorUtil.HSBtoRGB(0, saturation1, value1, luster1);
-                        var doublethreevalue1 = new DoubleThreeValue();
-                        doublethreevalue1.value1 = Convert.ToDouble(Color1.R) / 255.0;
-                        doublethreevalue1.value2 = Convert.ToDouble(Color1.G) / 255.0;
-                        doublethreevalue1.value3 = Convert.ToDouble(Color1.B) / 255.0;
-                        materialData.ColorAttributeData.SpecularColors[i] = doublethreevalue1;
+                        saturation = BitConverter.ToInt32(bytes, 36 * i + 20);
+                        value = BitConverter.ToInt32(bytes, 36 * i + 24);
+                        luster = BitConverter.ToInt32(bytes, 36 * i + 28);
+                        color = ColorUtil.HSBtoRGB(0, saturation, value, luster);
+                        var specularColor = new DoubleThreeValue();
+                        specularColor.value1 = Convert.ToDouble(color.R) / 255.0;
+                        specularColor.value2 = Convert.ToDouble(color.G) / 255.0;
+                        specularColor.value3 = Convert.ToDouble(color.B) / 255.0;
+                        materialData.ColorAttributeData.SpecularColors[i] = specularColor;
                         materialData.ColorAttributeData.SpecularLusters[i] = BitConverter.ToInt32(bytes, 36 * i + 32);
                     }
                     // Fixed tail after the colour records: transparency double at 180, then the
