@@ -54,7 +54,7 @@ namespace BrowserLibrary.Control
             // DoubleClickTime is in milliseconds. The single-click command therefore fires that
             // long after the first click.
             _timer.Interval = new TimeSpan(0, 0, 0, 0, SystemInformation.DoubleClickTime);
-            _timer.Tick += new EventHandler(Timer_Tick);
+            _timer.Tick += Timer_Tick;
             Loaded += ClickContentControl_Loaded;
             Unloaded += ClickContentControl_Unloaded;
         }

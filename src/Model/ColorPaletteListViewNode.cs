@@ -71,9 +71,9 @@ namespace BrowserLibrary.Model
                     Color c = ColorUtil.HSBtoRGB(0, h, s, b);
                     DoubleThreeValue surfaceColor = new DoubleThreeValue()
                     {
-                        value1 = (Convert.ToDouble(c.R) / 255.0),
-                        value2 = (Convert.ToDouble(c.G) / 255.0),
-                        value3 = (Convert.ToDouble(c.B) / 255.0)
+                        value1 = c.R / 255.0,
+                        value2 = c.G / 255.0,
+                        value3 = c.B / 255.0
                     };
 
                     // The same colour value fills SurfaceColors indexes 0 to 4.
@@ -103,9 +103,9 @@ namespace BrowserLibrary.Model
                     c = ColorUtil.HSBtoRGB(0, h, s, b);
                     DoubleThreeValue specularColor = new DoubleThreeValue()
                     {
-                        value1 = (Convert.ToDouble(c.R) / 255.0),
-                        value2 = (Convert.ToDouble(c.G) / 255.0),
-                        value3 = (Convert.ToDouble(c.B) / 255.0)
+                        value1 = c.R / 255.0,
+                        value2 = c.G / 255.0,
+                        value3 = c.B / 255.0
                     };
 
                     for (int i = 0; i < 5; ++i)

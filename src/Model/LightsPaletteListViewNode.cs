@@ -77,7 +77,7 @@ namespace BrowserLibrary.Model
             {
                 // Only the exact text 1 turns the light on; 0, true or any other text leaves it
                 // off.
-                light.IsOn = kvs[1] == "1" ? true : false;
+                light.IsOn = kvs[1] == "1";
             }
 
             kvs = lines[lineIndex + 2].Split('=');
@@ -120,9 +120,9 @@ namespace BrowserLibrary.Model
             Color c = ColorUtil.HSBtoRGB(0, h, s, b);
             light.LightColor = new DoubleThreeValue()
             {
-                value1 = (Convert.ToDouble(c.R) / 255.0),
-                value2 = (Convert.ToDouble(c.G) / 255.0),
-                value3 = (Convert.ToDouble(c.B) / 255.0)
+                value1 = c.R / 255.0,
+                value2 = c.G / 255.0,
+                value3 = c.B / 255.0
             };
 
             // Position coordinates stay 0 when their key does not match.

@@ -67,9 +67,9 @@ namespace BrowserLibrary.Model
                         // to 0..1, so 255 becomes 1.0.
                         var color = ColorUtil.HSBtoRGB(0, saturation, value, luster);
                         var surfaceColor = new DoubleThreeValue();
-                        surfaceColor.value1 = Convert.ToDouble(color.R)/255.0;
-                        surfaceColor.value2 = Convert.ToDouble(color.G) / 255.0;
-                        surfaceColor.value3 = Convert.ToDouble(color.B) / 255.0;
+                        surfaceColor.value1 = color.R / 255.0;
+                        surfaceColor.value2 = color.G / 255.0;
+                        surfaceColor.value3 = color.B / 255.0;
                         materialData.ColorAttributeData.SurfaceColors[i] = surfaceColor;
 
                         saturation = BitConverter.ToInt32(bytes, 36 * i + 20);
@@ -77,9 +77,9 @@ namespace BrowserLibrary.Model
                         luster = BitConverter.ToInt32(bytes, 36 * i + 28);
                         color = ColorUtil.HSBtoRGB(0, saturation, value, luster);
                         var specularColor = new DoubleThreeValue();
-                        specularColor.value1 = Convert.ToDouble(color.R) / 255.0;
-                        specularColor.value2 = Convert.ToDouble(color.G) / 255.0;
-                        specularColor.value3 = Convert.ToDouble(color.B) / 255.0;
+                        specularColor.value1 = color.R / 255.0;
+                        specularColor.value2 = color.G / 255.0;
+                        specularColor.value3 = color.B / 255.0;
                         materialData.ColorAttributeData.SpecularColors[i] = specularColor;
                         materialData.ColorAttributeData.SpecularLusters[i] = BitConverter.ToInt32(bytes, 36 * i + 32);
                     }

@@ -35,9 +35,7 @@ namespace BrowserLibrary.Plugins
 				return null;
 			}
 			CreatePlugin creator = (CreatePlugin)Marshal.GetDelegateForFunctionPointer(pCreatePlugin, typeof(CreatePlugin));
-			Title3DPlugin plugIn = new Title3DPlugin((ValueType)creator());
-
-			return plugIn;
+			return new Title3DPlugin(creator());
 		}
 
 		public delegate IntPtr CreatePlugin();

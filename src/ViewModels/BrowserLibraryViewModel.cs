@@ -43,9 +43,9 @@ namespace BrowserLibrary.ViewModels
 		public BrowserLibraryViewModel(IDocument document)
 		{
 			this._document = document;
-			this._saveTitleCommand = new ModelCommand(new Action<object>(this.ExecuteSaveTitleCommand), new Func<object, bool>(this.CanExecuteSaveTitleCommand));
-			this._addPluginCommand = new ModelCommand(new Action<object>(this.ExecuteAddPluginCommand), new Func<object, bool>(this.CanExecuteAddPluginCommand));
-			this._doubleClickCommand = new ModelCommand(new Action<object>(this.ExecuteDoubleClickCommand), new Func<object, bool>(this.CanExecuteDoubleClickCommand));
+			this._saveTitleCommand = new ModelCommand(ExecuteSaveTitleCommand, CanExecuteSaveTitleCommand);
+			this._addPluginCommand = new ModelCommand(ExecuteAddPluginCommand, CanExecuteAddPluginCommand);
+			this._doubleClickCommand = new ModelCommand(ExecuteDoubleClickCommand, CanExecuteDoubleClickCommand);
 			// No command is created for Open3DTitleModeCommand, so that property returns null.
 			InitBrowserList();
 		}
